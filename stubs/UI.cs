@@ -10,6 +10,7 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
+using Ixlelin.Framework.Business;
 using Ixlelin.Framework.Business.ZZCommon;
 using Ixlelin.Framework.Util;
 
@@ -348,13 +349,15 @@ namespace Ixlelin.Framework.UI
 
 	/// <summary>
 	/// The list: the stored query USQL_CODE with its where clauses, PageSize rows of the page kept in
-	/// VIEW_STATUS, each row with its PK_DATA and a link that picks it (RETRIEVE:PICKUP).
+	/// VIEW_STATUS, each row with its PK_DATA and a link that picks it (RETRIEVE:PICKUP). A logon
+	/// without the ACCESS right on UID_CODE sees no rows.
 	/// </summary>
 	public class WebCellsPanel
 	{
 		private readonly List<Action<ZZQLite>> _Clauses = new List<Action<ZZQLite>>();
 		private Wxf _Wxf = new Wxf();
 		private Int32 _Page = 1;
+		private String _LOGON_ID = "";
 
 		public String ZZMUKI_EDITION { get; set; }
 		public String Name { get; set; }
@@ -374,6 +377,9 @@ namespace Ixlelin.Framework.UI
 
 		public void OnInit(System.Web.HttpContext objHttpContext)
 		{
+			XLiveManagement oLive = XLiveManagement.getInstance();
+			oLive.DbName = DbName;
+			_LOGON_ID = oLive[objHttpContext.Request["ZZLiveBlock"]].getValue("LOGON_ID");
 			String cPage = objHttpContext.Request[Name + "_PAGE"];
 			if (!String.IsNullOrEmpty(cPage)) VIEW_STATUS.setValue("PAGE", cPage);
 		}
@@ -383,6 +389,8 @@ namespace Ixlelin.Framework.UI
 
 		public void Process()
 		{
+			_Wxf = new Wxf();
+			if (!new ZZDocsPermission { Trans = Trans }.AccessRight(UID_CODE, _LOGON_ID, "ACCESS")) return;
 			ZZSQLStatement oStatement = new ZZSQLStatement { Trans = Trans, UID_CODE = UID_CODE };
 			oStatement.Process(USQL_CODE);
 			ZZQLite oZZQLite = oStatement.oZZQLite;
@@ -391,7 +399,6 @@ namespace Ixlelin.Framework.UI
 			QueryRows oQueryRows = new QueryRows(Trans) { CommandText = oZZQLite.SQLStatement };
 			oQueryRows.Open();
 			ZZCOLUMN oZZCOLUMN = new ZZCOLUMN { Trans = Trans };
-			_Wxf = new Wxf();
 			_Wxf.XDeclareStart();
 			foreach (AttributeMapping m in oZZQLite.AttributeMappings) _Wxf.XDeclare(m);
 			_Wxf.XDeclareFinal();
