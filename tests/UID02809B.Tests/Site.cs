@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Hosting;
@@ -41,6 +43,8 @@ namespace UID02809B.Tests
 			File.Copy(Path.Combine(Here, "site", "Web.config"), Path.Combine(_Dir, "Web.config"));
 			foreach (String cFile in Directory.GetFiles(Here, "*.dll")) File.Copy(cFile, Path.Combine(_Dir, "bin", Path.GetFileName(cFile)));
 			_Host = (WebHost)ApplicationHost.CreateApplicationHost(typeof(WebHost), "/", _Dir);
+			Fresh();
+			_Host.Get("");
 		}
 
 		public void Fresh()
@@ -49,7 +53,33 @@ namespace UID02809B.Tests
 			if (File.Exists(cDb)) File.Delete(cDb);
 			Sql(File.ReadAllText(Path.Combine(Here, "site", "framework.sql")) + File.ReadAllText(Path.Combine(Here, "site", "schema.sql")));
 			Sql("INSERT INTO ZZLIVEBLOCK VALUES ('S1', 'ann', 'en');"
-				+ "INSERT INTO ZZDOCSRIGHT SELECT 'UID02809B', 'ann', column1 FROM (VALUES ('ACCESS'), ('ADDNEW'), ('UPDATE'), ('DELETE'), ('SECURITY_CODE'));");
+				+ "INSERT INTO ZZDOCSRIGHT SELECT 'UID02809B', 'ann', column1 FROM (VALUES ('ACCESS'), ('ADDNEW'), ('UPDATE'), ('DELETE'), ('SECURITY_CODE'));"
+				+ "INSERT INTO ZNCOMPTM (COMP_CODE) VALUES ('C1'), ('C2');"
+				+ "INSERT INTO PPOHDTM (PPO_NO, COMP_CODE) VALUES ('PO1', 'C1'), ('PO2', 'C2');"
+				+ "INSERT INTO VENRTBM (VEN_CODE, VEN_NAME01, VEN_CCY, BUYER_CODE) VALUES ('V1', 'Vendor One', 'USD', 'B1');"
+				+ "INSERT INTO PARTBLM (ITEM_NO, ITEM_NAME01, ITEM_NAME02, UOM_CODE) VALUES ('I1', 'Bolt', 'M6 bolt', 'PCS'), ('I2', 'Nut', 'M6 nut', 'BOX');"
+				+ "INSERT INTO UOMTBLM (UOM_CODE) VALUES ('PCS'), ('BOX');"
+				+ "INSERT INTO CCYRTBM (CCY_CODE) VALUES ('USD');"
+				+ "INSERT INTO BUYERTM (BUYER_CODE) VALUES ('B1');"
+				+ "INSERT INTO DELYTBM (DELY_CODE) VALUES ('D1');");
+		}
+
+		/// <summary>Line number iSerial of order cPPO_NO (key cPPO_NO + 0001, …), with the key counter moved past it.</summary>
+		public void Line(String cPPO_NO, Int32 iSerial, String cITEM_NO = "I1", String cRemark = "", String cSecurity = "")
+		{
+			String cPPO_DT = cPPO_NO + iSerial.ToString("0000");
+			Sql("INSERT INTO PPODTLM (PPO_NO, SERIAL_NO, PPO_DT, VEN_CODE, ITEM_NO, UOM_CODE, PU_REQ_QTY, UOM_XCHG, PPO_REQ_DATE, CCY_CODE, DELY_CODE, PPO_DT_RMKS, ZSECURITY_CODE1)"
+				+ " VALUES ('" + cPPO_NO + "', " + iSerial + ", '" + cPPO_DT + "', 'V1', '" + cITEM_NO + "', 'PCS', 1, 1, '2026-12-24', 'USD', 'D1', '" + cRemark + "', '" + cSecurity + "');"
+				+ "INSERT OR REPLACE INTO ZZKEYCOUNTER VALUES ('UID02809B', 'PPODTLM', '" + cPPO_NO + "', (SELECT MAX(SERIAL_NO) FROM PPODTLM WHERE PPO_NO = '" + cPPO_NO + "'));");
+		}
+
+		/// <summary>The screen as the signed-in ann sees it on order PO1, after the event cEvent; more fields override these.</summary>
+		public String Screen(String cEvent, params String[] oMore)
+		{
+			Dictionary<String, String> oFields = new Dictionary<String, String> {
+				{ "ZZLiveBlock", "S1" }, { "ZZPanels:UID02809A:XPPO_NO", "PO1" }, { "IsPostBack", "1" }, { "ZZEventArgs", cEvent }, { "ZZEventStatus", "VIEW" } };
+			for (int i = 0; i + 1 < oMore.Length; i += 2) oFields[oMore[i]] = oMore[i + 1];
+			return Get(oFields.SelectMany(f => new[] { f.Key, f.Value }).ToArray());
 		}
 
 		public void Sql(String cSql)
@@ -91,6 +121,18 @@ namespace UID02809B.Tests
 		public void Dispose()
 		{
 			try { Directory.Delete(_Dir, true); } catch (IOException) { }
+		}
+
+		/// <summary>The exceptions the page shows, as NAME:CODE.</summary>
+		public static String Errors(String cHtml)
+		{
+			return String.Join(" ", Regex.Matches(cHtml, "<span class=\"name\">([^<]*)</span> <span class=\"code\">([^<]*)</span>").Cast<Match>()
+				.Select(m => m.Groups[1].Value + ":" + m.Groups[2].Value));
+		}
+
+		public static Boolean IsEditable(String cHtml, String cName)
+		{
+			return Regex.IsMatch(cHtml, "<(input type=\"(text|number|date)\"|textarea) name=\"" + cName + "\"[^>]*>") && !Regex.IsMatch(cHtml, "name=\"" + cName + "\"[^>]*readonly");
 		}
 
 		/// <summary>The value of the input named cName on the page, null when there is none.</summary>
