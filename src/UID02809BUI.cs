@@ -18,7 +18,6 @@ namespace Ixlelin.UserPanel
 		private UID02809BM _UID02809BM = new UID02809BM();
 		private WebLookup objWebLookup = new WebLookup();
 		private WebOption objWebOption = new WebOption();
-		private WebCellsPanel oWebWxfPanel = new WebCellsPanel();
 		private ZZCaptions _Captions = new ZZCaptions();
 
 		private UID02809BV _UID02809BV = new UID02809BV();
@@ -113,7 +112,7 @@ namespace Ixlelin.UserPanel
 				_UID02809BV.ZZLookup = _UID02809BV.ZZPanels["UID02809B","lookup"];
 				_UID02809BV.ZZWebOption = _UID02809BV.ZZPanels["UID02809B","column"];
 				_UID02809BV.ZZEventStage = _UID02809BV.ZZPanels["UID02809B","stage"];
-				oWebWxfPanel.VIEW_STATUS = _UID02809BV.ZZPanels.getVContexts("UID02809B","view_status");
+				_UID02809BV.ZZWebCellsPanel.VIEW_STATUS = _UID02809BV.ZZPanels.getVContexts("UID02809B","view_status");
 				
 				entity.PPO_NO = _UID02809BV.ZZPanels["UID02809A","XPPO_NO"];
 			}

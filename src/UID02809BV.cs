@@ -1058,6 +1058,12 @@ namespace Ixlelin.UserPanel
 		    set { objWebPanels = value; }
 		}
 
+		//List
+		public WebCellsPanel ZZWebCellsPanel
+		{
+		    get { return _WebCellsPanel; }
+		}
+
         #region ev_XYProperty
 
 		//DbName

@@ -419,7 +419,6 @@ namespace Ixlelin.Framework.UI
 			oQueryRows.Close();
 			Int32 iPages = Math.Max(1, (_Wxf.Rows.Count + PageSize - 1) / Math.Max(PageSize, 1));
 			_Page = Math.Min(Math.Max(VIEW_STATUS.getInteger("PAGE"), 1), iPages);
-			VIEW_STATUS.setValue("PAGE", _Page.ToString(CultureInfo.InvariantCulture));
 		}
 
 		internal String Render()
