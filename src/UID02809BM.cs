@@ -961,6 +961,7 @@ namespace Ixlelin.UserPanel
 			objCondition = objRetrieveEntity.NewCondition();
 			objCondition.Equals("PPO_DT", _Entity.PPO_DT);
 
+			_DataPermission.TABLE_NAME = "PPODTLM";
 			_DataPermission.UpdateCondition(objCondition);
 			EntityObject oEntityObject = Trans.RetrieveEntity(objRetrieveEntity);
 			if ( oEntityObject != null )

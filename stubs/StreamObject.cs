@@ -341,7 +341,11 @@ namespace Dot.StreamObject
 
 		internal static Object ToDb(Object oValue)
 		{
-			if (oValue is DateTime) return (DateTime)oValue == DateTime.MinValue ? null : ((DateTime)oValue).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			if (oValue is DateTime)
+			{
+				DateTime dtValue = (DateTime)oValue;
+				return dtValue == DateTime.MinValue ? null : dtValue.ToString(dtValue.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			}
 			if (oValue is Boolean) return (Boolean)oValue ? 1 : 0;
 			if (oValue is Decimal) return ((Decimal)oValue).ToString(CultureInfo.InvariantCulture);
 			return oValue;

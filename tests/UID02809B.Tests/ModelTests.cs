@@ -227,7 +227,7 @@ namespace UID02809B.Tests
 		}
 
 		[Fact]
-		public void DataAccess_ShowsOnlyTheLogonsRows()
+		public void DataAccess_LimitsTheLogonToItsRows()
 		{
 			_Site.Line("PO1", 1, "I1", "", "WEST");
 			_Site.Line("PO1", 2, "I1", "", "EAST");
@@ -236,6 +236,9 @@ namespace UID02809B.Tests
 			Assert.Equal("PO10002", Shown(_Site.Screen("RETRIEVE:FIRST")));
 			Assert.Equal("PO10002", Shown(_Site.Screen("RETRIEVE:LAST")));
 			Assert.Equal("PPO_DT:DataEOF", Site.Errors(_Site.Screen("RETRIEVE:NEXT", "Txt_PPODTLM_PPO_DT", "PO10002")));
+			Assert.Equal("PPO_DT:DataNotFd", Site.Errors(SaveNew("ZZEventArgs", "UPDATE", "Txt_PPODTLM_PPO_DT", "PO10001", "Txt_PPODTLM_PU_REQ_QTY", "4")));
+			Assert.Equal("", Site.Errors(SaveNew("ZZEventArgs", "UPDATE", "Txt_PPODTLM_PPO_DT", "PO10002", "Txt_PPODTLM_PU_REQ_QTY", "4")));
+			Assert.Equal("PO10002", _Site.Scalar("SELECT group_concat(PPO_DT) FROM PPODTLM WHERE PU_REQ_QTY = 4"));
 		}
 	}
 }
