@@ -21,12 +21,6 @@ namespace Ixlelin.Framework.UI
 		public static String E(String cText) { return HttpUtility.HtmlEncode(cText ?? ""); }
 		public static String Js(String cText) { return E(HttpUtility.JavaScriptStringEncode(cText ?? "")); }
 		public static String Hidden(String cName, String cValue) { return "<input type=\"hidden\" name=\"" + E(cName) + "\" value=\"" + E(cValue) + "\">"; }
-
-		/// <summary>The fields a request posted, form and query string alike.</summary>
-		public static IEnumerable<String> Fields(HttpContext oContext)
-		{
-			return oContext.Request.QueryString.AllKeys.Concat(oContext.Request.Form.AllKeys).Where(k => k != null).Distinct();
-		}
 	}
 
 	/// <summary>The page's status fields, read from the request.</summary>
@@ -74,7 +68,7 @@ namespace Ixlelin.Framework.UI
 		{
 			Panels = new WebPanels();
 			HttpContext oContext = HttpContext.Current;
-			foreach (String cField in Html.Fields(oContext).Where(f => f.StartsWith("ZZPanels:")))
+			foreach (String cField in oContext.Request.QueryString.AllKeys.Concat(oContext.Request.Form.AllKeys).Where(f => f != null && f.StartsWith("ZZPanels:")))
 			{
 				Panels.Values[cField.Substring("ZZPanels:".Length)] = oContext.Request[cField];
 			}
@@ -357,6 +351,7 @@ namespace Ixlelin.Framework.UI
 		private readonly List<Action<ZZQLite>> _Clauses = new List<Action<ZZQLite>>();
 		private Wxf _Wxf = new Wxf();
 		private Int32 _Page = 1;
+		private Int32 _Pages = 1;
 		private String _LOGON_ID = "";
 
 		public String ZZMUKI_EDITION { get; set; }
@@ -417,8 +412,8 @@ namespace Ixlelin.Framework.UI
 				_Wxf.Update();
 			}
 			oQueryRows.Close();
-			Int32 iPages = Math.Max(1, (_Wxf.Rows.Count + PageSize - 1) / Math.Max(PageSize, 1));
-			_Page = Math.Min(Math.Max(VIEW_STATUS.getInteger("PAGE"), 1), iPages);
+			_Pages = Math.Max(1, (_Wxf.Rows.Count + PageSize - 1) / Math.Max(PageSize, 1));
+			_Page = Math.Min(Math.Max(VIEW_STATUS.getInteger("PAGE"), 1), _Pages);
 		}
 
 		internal String Render()
@@ -441,8 +436,7 @@ namespace Ixlelin.Framework.UI
 				oHtml.Append("</tr>");
 			}
 			oHtml.Append("</table><div class=\"pages\">");
-			Int32 iPages = Math.Max(1, (_Wxf.Rows.Count + PageSize - 1) / Math.Max(PageSize, 1));
-			for (int p = 1; p <= iPages; p++)
+			for (int p = 1; p <= _Pages; p++)
 			{
 				oHtml.Append(p == _Page ? " <b>" + p + "</b>" : " <a href=\"#\" onclick=\"return zzPage('" + Html.Js(Name) + "'," + p + ")\">" + p + "</a>");
 			}
