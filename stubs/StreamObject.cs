@@ -274,7 +274,6 @@ namespace Dot.StreamObject
 		/// <summary>Runs work on the context's connection, or on a connection of its own for a read-only context.</summary>
 		internal T Run<T>(Func<SqliteCommand, T> oWork)
 		{
-			if (_Writeable && _Transaction == null) Begin();
 			SqliteConnection oConnection = _Writeable ? _Connection : new SqliteConnection(_ConnectionString);
 			try
 			{
