@@ -1,7 +1,8 @@
 // Stand-in for the maker's framework (Ixlelin.Framework.UI), which can't be had: the page. The
 // pop-up browsers (WebBrowser, UGET_CODE), the client scripts behind OnBlurEvents, XOption and
 // XDepend belong to the framework's client-side renderer, which is not rebuilt: their values are
-// kept and OnBlurEvents is written as it is, and XDepend.Process() leaves Depends empty.
+// kept and OnBlurEvents is written as it is, and XDepend.Process() leaves Depends empty. Of those
+// scripts only RefreshData is defined: a VIEW refresh while adding or editing posts DEFAULT.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -254,6 +255,8 @@ namespace Ixlelin.Framework.UI
 	public class WebBTNS
 	{
 		internal List<VContexts> Buttons = new List<VContexts>();
+		/// <summary>The buttons of a Verified line, shown while a line is edited (UPDATE) even after a refresh left it unproven.</summary>
+		internal List<VContexts> Editing = new List<VContexts>();
 	}
 
 	/// <summary>Buttons of the stand-in's button table (ZZBTNS) by code and class, kept where their data status fits.</summary>
@@ -286,7 +289,7 @@ namespace Ixlelin.Framework.UI
 		}
 	}
 
-	/// <summary>The toolbar: the TOOL buttons of BTNS_CODE.</summary>
+	/// <summary>The toolbar: the TOOL buttons of BTNS_CODE, and those of a Verified line for a line being edited.</summary>
 	public class dbToolbar
 	{
 		public String BTNS_CODE { get; set; }
@@ -297,9 +300,14 @@ namespace Ixlelin.Framework.UI
 
 		public void Process()
 		{
-			ZZBTNS oBTNS = new ZZBTNS { BTNS_CODE = BTNS_CODE, UID_CODE = UID_CODE, BTN_CLASS_CODE = "TOOL", DATA_STATUS_CODE = DATA_STATUS_CODE, Trans = Trans };
+			XWebBTNS = new WebBTNS { Buttons = Tool(DATA_STATUS_CODE), Editing = Tool("Verified") };
+		}
+
+		private List<VContexts> Tool(String cDataStatus)
+		{
+			ZZBTNS oBTNS = new ZZBTNS { BTNS_CODE = BTNS_CODE, UID_CODE = UID_CODE, BTN_CLASS_CODE = "TOOL", DATA_STATUS_CODE = cDataStatus, Trans = Trans };
 			oBTNS.Process();
-			XWebBTNS = new WebBTNS { Buttons = oBTNS.BTNS ?? new List<VContexts>() };
+			return oBTNS.BTNS ?? new List<VContexts>();
 		}
 	}
 
@@ -449,6 +457,7 @@ namespace Ixlelin.Framework.UI
 	{
 		private const String Script = "function zzEvent(a,s,o){var f=document.forms[0];f.ZZEventArgs.value=a;f.ZZEventStatus.value=s;"
 			+ "f.ZZEventStage.value=f.ZZVIEW_STAGEU_CODE.value;if(o!=null)f.ZZEventOpts.value=o;f.submit();return false;}"
+			+ "function RefreshData(u,k,n){var s=document.forms[0].ZZVIEW_STATUS_CODE.value;if(k=='VIEW'&&(s=='ADDNEW'||s=='UPDATE'))zzEvent('DEFAULT',s);}"
 			+ "function zzPage(n,p){var f=document.forms[0];f.elements[n+'_PAGE'].value=p;f.submit();return false;}";
 		private readonly List<XForm> _Forms = new List<XForm>();
 		private WebPanels _Panels = new WebPanels();
@@ -501,7 +510,7 @@ namespace Ixlelin.Framework.UI
 			oHtml.Append(Html.Hidden("IsPostBack", "1"));
 			foreach (KeyValuePair<String, String> p in _Panels.Values) oHtml.Append(Html.Hidden("ZZPanels:" + p.Key, p.Value));
 			oHtml.Append("\n<div class=\"toolbar\">");
-			foreach (VContexts b in _ToolBar.Buttons)
+			foreach (VContexts b in VIEW_STATUS_CODE == "UPDATE" ? _ToolBar.Editing : _ToolBar.Buttons)
 			{
 				oHtml.Append("<button type=\"button\" onclick=\"return zzEvent('" + Html.Js(b.getValue("EVENT_ARGS")) + "','" + Html.Js(b.getValue("EVENT_STATUS")) + "')\">"
 					+ Html.E(b.getValue("CAPTION")) + "</button> ");
