@@ -533,7 +533,7 @@ namespace Ixlelin.UserPanel
 			oZZQLite.Make();
 			QueryRows oQueryRows = new QueryRows(Trans);
 			oQueryRows.CommandText = oZZQLite.SQLStatement;
-			oQueryRows.Top = 10;
+			oQueryRows.Top = objEventArgs.Top + 1;
 			oQueryRows.Open();
 			
 			Wxf oWxf = new Wxf();
@@ -972,6 +972,7 @@ namespace Ixlelin.UserPanel
 				oPPODTLMEntity.ZCHG_DATE = DateTime.Now;
 				oPPODTLMEntity.ZCHG_USER = ZZLOGON_ID;
 
+				if (_Entity.UOM_XCHG == 0) { _Entity.UOM_XCHG = 1; }
 				_Entity.PPO_REQ_QTY = _Entity.PU_REQ_QTY * _Entity.UOM_XCHG;
 				_Entity.PPO_UNIT_PRICE = _Entity.PU_UNIT_PRICE * _Entity.UOM_XCHG;
 				oPPODTLMEntity.PPO_NO = _Entity.PPO_NO;

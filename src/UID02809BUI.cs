@@ -88,7 +88,7 @@ namespace Ixlelin.UserPanel
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "PPO_DT";
 				
 					_UID02809BV.ZZPanels["UID02809B","lookup"] = _UID02809BV.ZZLookup;
-					_UID02809BV.ZZPanels["UID02809B","column"] = _UID02809BV.ZZLookup;
+					_UID02809BV.ZZPanels["UID02809B","column"] = _UID02809BV.ZZWebOption;
 				}
 			}
 			else if (cDefined_Code == "PICKUP")
@@ -295,7 +295,7 @@ namespace Ixlelin.UserPanel
 			catch (LogisticException ex)
 			{
 				// A LogisticException is added to the view's exceptions so the page can show it.
-				// Any other exception is only logged and is not shown to the user.
+				// Any other exception is shown as a SystemError with its message.
 				_UID02809BV.Exceptions.Add(ex);
 				ZZTrace.Error(ZFILE_NAME, ex);
 				
@@ -310,15 +310,16 @@ namespace Ixlelin.UserPanel
 			}
 			catch (Exception ex)
 			{
+				_UID02809BV.Exceptions.Add(new LogisticException("UID02809B", "SystemError", ex.Message));
 				ZZTrace.Error(ZFILE_NAME, ex);
 				
 				try
 				{
 					Trans.RollBack();
 				}
-				catch (Exception)
+				catch (Exception exx)
 				{
-				
+					ZZTrace.Error(ZFILE_NAME, exx);
 				}
 			}
 			finally

@@ -72,7 +72,7 @@ namespace UID02809B.Tests
 		}
 
 		/// <summary>Search as a caller calls it, inside the hosted program, with the column/value pairs of T1/V1 … T3/V3.</summary>
-		private static String Search(String cLogon, params String[] oPairs)
+		private static String Search(String cLogon, Int32 iTop, params String[] oPairs)
 		{
 			StreamContext oTrans = new StreamContext(ZZGeneral.DbName());
 			oTrans.Writeable = true;
@@ -80,7 +80,7 @@ namespace UID02809B.Tests
 			{
 				UID02809BM oModel = new UID02809BM { Trans = oTrans, ZZLiveBlock = "S1", ZZLOGON_ID = cLogon };
 				oModel.Initialize();
-				XEventArgs oArgs = new XEventArgs();
+				XEventArgs oArgs = new XEventArgs { Top = iTop };
 				for (int i = 0; i + 1 < oPairs.Length; i += 2)
 				{
 					oArgs.Data["T" + (i / 2 + 1)] = oPairs[i];
@@ -103,22 +103,23 @@ namespace UID02809B.Tests
 			_Site.Line("PO1", 2, "I2", "beta");
 			_Site.Line("PO2", 1, "I2", "beta");
 			String cKey = ZZGeneral.Base64Encoder("PPO_DT=PO10002");
-			Assert.Equal("PO10002/I2/" + cKey, _Site.Run(() => Search("ann", "PPODTLM.ITEM_NO", "I2", "PPO_NO", "PO1")));
-			Assert.Equal("PO10002/I2/" + cKey + ",PO20001/I2/" + ZZGeneral.Base64Encoder("PPO_DT=PO20001"), _Site.Run(() => Search("ann", "PPO_DT_RMKS", "et", "", "x", "ITEM_NO", "")));
+			Assert.Equal("PO10002/I2/" + cKey, _Site.Run(() => Search("ann", 10, "PPODTLM.ITEM_NO", "I2", "PPO_NO", "PO1")));
+			Assert.Equal("PO10002/I2/" + cKey + ",PO20001/I2/" + ZZGeneral.Base64Encoder("PPO_DT=PO20001"), _Site.Run(() => Search("ann", 10, "PPO_DT_RMKS", "et", "", "x", "ITEM_NO", "")));
 		}
 
 		[Fact]
-		public void Search_ReadsAPageAtMost()
+		public void Search_ReadsThePageAndOneRowMore()
 		{
 			for (int i = 1; i <= 12; i++) _Site.Line("PO1", i);
-			Assert.Equal(10, _Site.Run(() => Search("ann")).Split(',').Length);
+			Assert.Equal(11, _Site.Run(() => Search("ann", 10)).Split(',').Length);
+			Assert.Equal(4, _Site.Run(() => Search("ann", 3)).Split(',').Length);
 		}
 
 		[Fact]
 		public void Search_NeedsTheAccessRight()
 		{
 			_Site.Line("PO1", 1);
-			Assert.Equal("UID02809B:NotAccessRight", _Site.Run(() => Search("bob")));
+			Assert.Equal("UID02809B:NotAccessRight", _Site.Run(() => Search("bob", 10)));
 		}
 	}
 }

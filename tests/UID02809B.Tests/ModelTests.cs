@@ -94,6 +94,13 @@ namespace UID02809B.Tests
 			Assert.Equal("PO10003", Shown(_Site.Screen("RETRIEVE:LOOKUP", "Txt_Quick_Text", "mm", "Txt_Quick_Field", "PPODTLM.PPO_DT_RMKS")));
 			// The text stands only in another column: the one-column lookup finds nothing and the line stays.
 			Assert.Equal("PO10001", Shown(_Site.Screen("RETRIEVE:LOOKUP", "Txt_Quick_Text", "I2", "Txt_Quick_Field", "PPODTLM.PPO_DT_RMKS", "Txt_PPODTLM_PPO_DT", "PO10001")));
+			// Without an option the key is searched, and the panels keep the empty option for the return to the tab.
+			String cKey = _Site.Screen("RETRIEVE:LOOKUP", "Txt_Quick_Text", "PO10002");
+			Assert.Equal("PO10002", Shown(cKey));
+			String cBack = _Site.Screen("RETRIEVE:ACTIVETAB", "ZZPanels:UID02809B:lookup", Site.Field(cKey, "ZZPanels:UID02809B:lookup"),
+				"ZZPanels:UID02809B:column", Site.Field(cKey, "ZZPanels:UID02809B:column"));
+			Assert.Equal("PO10001", Shown(cBack));
+			Assert.Equal("ZZLOOKUP_ANY_COLUMN", Site.Field(cBack, "Txt_Quick_Field"));
 		}
 
 		[Fact]
@@ -176,6 +183,14 @@ namespace UID02809B.Tests
 			Assert.Equal("", Site.Errors(cHtml));
 			Assert.Equal("VIEW", Site.Field(cHtml, "ZZVIEW_STATUS_CODE"));
 			Assert.Equal("4|12|7.5|ann|1", _Site.Scalar("SELECT PU_REQ_QTY||'|'||PPO_REQ_QTY||'|'||PPO_UNIT_PRICE||'|'||ZCHG_USER||'|'||SERIAL_NO FROM PPODTLM"));
+			SaveNew("ZZEventArgs", "UPDATE", "Txt_PPODTLM_PPO_DT", "PO10001", "Txt_PPODTLM_PU_REQ_QTY", "4", "Txt_PPODTLM_UOM_XCHG", "");
+			Assert.Equal("1|4|2.5", _Site.Scalar("SELECT UOM_XCHG||'|'||PPO_REQ_QTY||'|'||PPO_UNIT_PRICE FROM PPODTLM"));
+			// A failure of the database is shown, and the line stays as it was, still being edited.
+			_Site.Sql("CREATE TRIGGER LOCKED BEFORE UPDATE ON PPODTLM BEGIN SELECT RAISE(ABORT, 'locked'); END");
+			String cFailed = SaveNew("ZZEventArgs", "UPDATE", "ZZVIEW_STATUS_CODE", "UPDATE", "Txt_PPODTLM_PPO_DT", "PO10001", "Txt_PPODTLM_PU_REQ_QTY", "5");
+			Assert.Equal("UID02809B:SystemError", Site.Errors(cFailed));
+			Assert.Equal("UPDATE", Site.Field(cFailed, "ZZVIEW_STATUS_CODE"));
+			Assert.Equal("4", _Site.Scalar("SELECT PU_REQ_QTY FROM PPODTLM"));
 		}
 
 		[Fact]
