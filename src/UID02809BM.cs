@@ -540,8 +540,7 @@ namespace Ixlelin.UserPanel
 			oWxf.XDeclareStart();
 			foreach ( AttributeMapping oAttributeMapping in oZZQLite.AttributeMappings)
 			{
-				AttributeMapping oAttrMap = (AttributeMapping)oAttributeMapping;
-				oWxf.XDeclare(oAttrMap);
+				oWxf.XDeclare(oAttributeMapping);
 			}
 			oWxf.XDeclareFinal();
 
@@ -555,21 +554,20 @@ namespace Ixlelin.UserPanel
 				int i = 0;
 				foreach ( AttributeMapping oAttributeMapping in oZZQLite.AttributeMappings)
 				{
-					AttributeMapping oAttrMap = (AttributeMapping)oAttributeMapping;
 					object valueV;
 					
 				valueV = oQueryRows[i];
-				oWxf[oAttrMap.Name] = valueV;
+				oWxf[oAttributeMapping.Name] = valueV;
 
 
-					oZZCOLUMN.getDefault(oAttrMap.TableName, oAttrMap.ColumnName);
+					oZZCOLUMN.getDefault(oAttributeMapping.TableName, oAttributeMapping.ColumnName);
 					if (oZZCOLUMN.PK_COLUMN_BIT)
 					{
 						if (UI_KEY != "")
 						{
 							UI_KEY += "|";
 						}
-						UI_KEY += ZZGeneral.Base64Encoder(oAttrMap.ColumnName + "=" + valueV);
+						UI_KEY += ZZGeneral.Base64Encoder(oAttributeMapping.ColumnName + "=" + valueV);
 					}
 					i++;
 				}
@@ -645,7 +643,7 @@ namespace Ixlelin.UserPanel
 				{
 					if( objEventArgs.Data.Count > 1 ) 
 					{
-						Condition oCondition = (Condition)objCondition.NewCondition();
+						Condition oCondition = objCondition.NewCondition();
 						oCondition.Expression(_LOOKUP_COLUMN_NAME, LOOKUP_DATA);
 					}
 					else
