@@ -343,7 +343,6 @@ namespace Ixlelin.UserPanel
 			_UID02809BV.OnInit(objHttpContext);
 		    
 		    this.DbName = _UID02809BV.DbName;
-		    this.DbName = _UID02809BV.DbName;
 		    this.ZZEventArgs = _UID02809BV.ZZEventArgs;
 		    this.ZZVIEW_STATUS_CODE = _UID02809BV.ZZVIEW_STATUS_CODE;
 		    this._UID02809BM.ZZLOGON_ID = _UID02809BV.ZZLOGON_ID;
