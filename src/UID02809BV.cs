@@ -937,26 +937,26 @@ namespace Ixlelin.UserPanel
 			objWebBTNS = toolBar.XWebBTNS;
 
 			#region 功能列
-			ZZBTNS cttABTN = new ZZBTNS();
-			cttABTN.BTNS_CODE = "UID02809B_FUNS;Basic_VFS";
-			cttABTN.UID_CODE = UID_CODE;
-			cttABTN.BTN_CLASS_CODE = "FUNS";
-			cttABTN.Trans = Trans;
-			cttABTN.DATA_STATUS_CODE = _UID02809BEntity.DATA_STATUS_CODE;
-			cttABTN.Process();
-			if (cttABTN.BTNS != null)
+			ZZBTNS objFunsBTNS = new ZZBTNS();
+			objFunsBTNS.BTNS_CODE = "UID02809B_FUNS;Basic_VFS";
+			objFunsBTNS.UID_CODE = UID_CODE;
+			objFunsBTNS.BTN_CLASS_CODE = "FUNS";
+			objFunsBTNS.Trans = Trans;
+			objFunsBTNS.DATA_STATUS_CODE = _UID02809BEntity.DATA_STATUS_CODE;
+			objFunsBTNS.Process();
+			if (objFunsBTNS.BTNS != null)
 			{
 			}
 			#endregion
-			ZZBTNS cttBBTN = new ZZBTNS();
-			cttBBTN.BTNS_CODE = "ADVANCE;UID02809B";
-			cttBBTN.UID_CODE = UID_CODE;
-			cttBBTN.BTN_CLASS_CODE = "PRINT";
-			cttBBTN.VIEW_STAGEU_CODE = ZZVIEW_STAGEU_CODE;
-			cttBBTN.Trans = Trans;
-			cttBBTN.DATA_STATUS_CODE = _UID02809BEntity.DATA_STATUS_CODE;
-			cttBBTN.Process();
-			if (cttBBTN.BTNS != null)
+			ZZBTNS objPrintBTNS = new ZZBTNS();
+			objPrintBTNS.BTNS_CODE = "ADVANCE;UID02809B";
+			objPrintBTNS.UID_CODE = UID_CODE;
+			objPrintBTNS.BTN_CLASS_CODE = "PRINT";
+			objPrintBTNS.VIEW_STAGEU_CODE = ZZVIEW_STAGEU_CODE;
+			objPrintBTNS.Trans = Trans;
+			objPrintBTNS.DATA_STATUS_CODE = _UID02809BEntity.DATA_STATUS_CODE;
+			objPrintBTNS.Process();
+			if (objPrintBTNS.BTNS != null)
 			{
 			}
 			oWindow.AddToolBar(objWebBTNS);
